@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class BulletLeft :BulletParent {
+
+    [SerializeField]
+    int damage;
+    [SerializeField]
+    LayerMask layerDamage;
+
+    RaycastHit2D raycasHit;
+
+	// Use this for initialization
+	public override void Start () {
+        base.Start();
+	}
+	public override void Move(){
+        base.Move();
+        // Moves in local space, scaled by deltaTime so _moveSpeed is in units per second.
+        this.transform.Translate(Vector3.left*Time.deltaTime*_moveSpeed);
+    }
+    public override void FixedUpdate()
+    {
+        base.FixedUpdate();
+    }
+    void OnTriggerEnter2D(Collider2D other)
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEditor;
+using UnityEngine;
+
+public class MapCreator : MonoBehaviour
+{
+}

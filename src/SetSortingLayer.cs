@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class SetSortingLayer : MonoBehaviour {
+
+    ZombieOnTheBase zombie;
+
+    void Start()
+    {
+        zombie = GetComponent<ZombieOnTheBase>();
+        // Needs a ZombieOnTheBase on the same GameObject.
+        if (zombie.target != null)
+        {
+            SpriteRenderer[] sprRenders = GetComponentsInChildren<SpriteRenderer>(true);
+
+            foreach (SpriteRenderer spr in sprRenders)
+            {
+                
+            }
+        }
+    }
+}
