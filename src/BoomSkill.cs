@@ -35,7 +35,7 @@ public class BoomSkill : Bullet
             }
             else
             {
-                transform.Translate(targetPosi);
+                transform.Translate(targetPosi, Space.World);
             }
             // A layer present in both masks both explodes and despawns.
             if ((1 << raycastHit.transform.gameObject.layer & layerDeactive.value) > 0)
@@ -45,7 +45,7 @@ public class BoomSkill : Bullet
         }
         else
         {
-            transform.Translate(targetPosi);
+            transform.Translate(targetPosi, Space.World);
         }
 
         // Velocity changes after the move; a negative gravity value pulls the shell downward.

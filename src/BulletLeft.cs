@@ -24,5 +24,10 @@ public class BulletLeft :BulletParent {
     }
     void OnTriggerEnter2D(Collider2D other)
     {
+        if ((1 << other.gameObject.layer & layerDamage.value) > 0)
+        {
+            HealthController hp = other.GetComponent<HealthController>();
+            if (hp != null) hp.CurrentHealth -= damage;
+        }
     }
 }

@@ -34,10 +34,11 @@ public class GunPlayer : SkillController
     public void ChangeLevel(int newLevel)
     {
         // Levels are 1-based and must be between 1 and arrayGunConfigs.Length; going past that
-        // only logs, and the indexing below then throws.
+        // logs and keeps the config the gun has.
         if (newLevel > gunSetting.arrayGunConfigs.Length)
         {
             Debug.LogError("Gun level setting out range!");
+            return;
         }
         colDowm = gunSetting.arrayGunConfigs[newLevel - 1].fireRate;
         maxAmountAmmo = gunSetting.arrayGunConfigs[newLevel - 1].totalAmountBullet;

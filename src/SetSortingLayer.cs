@@ -14,7 +14,7 @@ public class SetSortingLayer : MonoBehaviour {
 
             foreach (SpriteRenderer spr in sprRenders)
             {
-                
+                spr.sortingLayerName = zombie.target.GetComponent<SpriteRenderer>().sortingLayerName;
             }
         }
     }

@@ -10,4 +10,21 @@ public class TakeScreentShot : MonoBehaviour
 
     public bool dontDestroy;
     private string ScreenshotName = "screenshot.png";
+
+    void Awake()
+    {
+        if (dontDestroy) DontDestroyOnLoad(gameObject);
+    }
+
+    void Update()
+    {
+        if (Input.GetKeyDown(keyCodePause))
+        {
+            Time.timeScale = (Time.timeScale == 0f) ? 1f : 0f;
+        }
+        if (Input.GetKeyDown(keyCodeTakeScreen))
+        {
+            ScreenCapture.CaptureScreenshot(ScreenshotName);
+        }
+    }
 }

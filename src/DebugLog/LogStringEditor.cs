@@ -46,6 +46,22 @@ namespace DebugLog
 
         private static void DoLog(LogLevel logLevel, string message, string tag)
         {
+            string text = "[" + tag + "] " + message;
+            switch (logLevel)
+            {
+                case LogLevel.WARNING:
+                    UnityEngine.Debug.LogWarning(text);
+                    break;
+                case LogLevel.ERROR:
+                    UnityEngine.Debug.LogError(text);
+                    break;
+                case LogLevel.HIGHLIGHT:
+                    UnityEngine.Debug.Log("<color=yellow>" + text + "</color>");
+                    break;
+                default:
+                    UnityEngine.Debug.Log(text);
+                    break;
+            }
         }
     }
 }

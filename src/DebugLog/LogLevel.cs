@@ -1,0 +1,10 @@
+namespace DebugLog
+{
+    public enum LogLevel
+    {
+        INFO,
+        WARNING,
+        ERROR,
+        HIGHLIGHT
+    }
+}

@@ -1,0 +1,6 @@
+// The Resources folders that ResourcesChecker.ChangeQuality loads.
+public enum QualitySetting
+{
+    Low,
+    High
+}

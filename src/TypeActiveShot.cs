@@ -1,0 +1,5 @@
+public enum TypeActiveShot
+{
+    Tap,
+    Hold
+}

@@ -1,0 +1,6 @@
+public enum Weapon
+{
+    Pistol,
+    Shotgun,
+    Rifle
+}

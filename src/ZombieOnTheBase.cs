@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ZombieOnTheBase : MonoBehaviour
+{
+    public Transform target;
+}
