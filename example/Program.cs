@@ -150,6 +150,7 @@ static class Program
         for (int i = 0; i < 200 && shell.activeSelf; i++) Engine.Step();
         report("Grenade thrown, down at x " + shell.transform.position.x.ToString("0.0"));
 
+        // The player walks up to the truck shop.
         player.transform.position = new Vector3(-4.5f, 0f);
         Engine.Step();
         // The game turns the truck's auto-jump off once the player is up.

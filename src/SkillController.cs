@@ -7,8 +7,7 @@ public class SkillController : MonoBehaviour
     public Bullet skill;
     public int numberSpawn = 1;
 
-    protected int currentAmmo;
-
+    private int currentAmmo;
     private float timeLastFire = float.MinValue;
 
     public virtual void OnEnable()

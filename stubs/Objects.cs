@@ -40,7 +40,7 @@ public class GameObject : Object
     internal bool live;
     bool active = true;
 
-    public GameObject(string name = "New Game Object")
+    public GameObject(string name)
     {
         this.name = name;
         transform = AddComponent<Transform>();
