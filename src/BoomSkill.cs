@@ -37,8 +37,8 @@ public class BoomSkill : Bullet
             {
                 transform.Translate(targetPosi, Space.World);
             }
-            // A layer present in both masks both explodes and despawns.
-            if ((1 << raycastHit.transform.gameObject.layer & layerDeactive.value) > 0)
+            // Any hit despawns the shell; a layer in the damage mask explodes it first.
+            if ((1 << raycastHit.transform.gameObject.layer & (layerDeactive.value | layerDamage.value)) > 0)
             {
                 SmartPool.Despawn(this.gameObject);
             }

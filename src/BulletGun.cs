@@ -13,11 +13,13 @@ public class BulletGun : Bullet
 
     private float timeStart;
     private float deltaMove;
+    private Collider2D lastHit;
 
     void OnEnable()
     {
         // Lifetime is counted from each enable because instances come from the pool.
         timeStart = Time.time;
+        lastHit = null;
     }
     void Update()
     {
@@ -34,8 +36,9 @@ public class BulletGun : Bullet
         {
             // Damage applies only if the hit object has a HealthController; explosion and hit
             // effect are optional.
-            if ((1 << raycastHit.transform.gameObject.layer & layerDamage.value) > 0)
+            if ((1 << raycastHit.transform.gameObject.layer & layerDamage.value) > 0 && raycastHit.collider != lastHit)
             {
+                lastHit = raycastHit.collider;
                 HealthController hp = raycastHit.collider.gameObject.GetComponent<HealthController>();
                 if (hp != null) hp.CurrentHealth -= damage;
 
@@ -50,8 +53,7 @@ public class BulletGun : Bullet
                 }
             }
 
-            // Only deactivating layers stop the bullet; a target only in layerDamage is hit again
-            // on each frame the ray reaches it.
+            // Only deactivating layers stop the bullet; a target that it passes through is hit once.
             if ((1 << raycastHit.transform.gameObject.layer & layerDeactive.value) > 0)
             {
                 transform.position = raycastHit.point;

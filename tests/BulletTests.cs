@@ -14,7 +14,7 @@ public class BulletTests : SceneTest
         boom.speed = 10f;
         boom.gravity = -10f;
         boom.damage = 30;
-        boom.layerDamage = boom.layerDeactive = 1 << 9;
+        boom.layerDamage = 1 << 9;
         boom.explosionDamage = Prefab<Explosion>("Explosion", 2f);
         Assert.Equal(75f, boom.AngleAttack(new Vector3(5f, 0f)), 2);
         Assert.Equal(45f, boom.AngleAttack(new Vector3(10f, 0f)), 2);
