@@ -26,7 +26,7 @@ public class PlayerAutoJump : MonoBehaviour
 
             listShop = new List<GameObject>();
             physicPlayer = GetComponent<CharacterPhysicsController>();
-            TruckShop[] shops = FindObjectsOfType(typeof(TruckShop)) as TruckShop[];
+            TruckShop[] shops = FindObjectsOfType<TruckShop>();
             if (shops != null && shops.Length > 0)      // Kiểm tra màn có shop hay ko.
             {
                 polygon = new PolygonCollider2D[shops.Length];

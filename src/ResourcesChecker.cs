@@ -73,7 +73,7 @@ public class ResourcesChecker : MonoBehaviour
 
         // Only the prefixed or plain name is tried, with no fallback; when nothing matches and
         // originalSprite is null this returns true.
-        return (originalSprite == sprite) ? true : false;
+        return originalSprite == sprite;
     }
     public void ChangeQuality(QualitySetting qualitySetting)
     {
