@@ -59,21 +59,21 @@ public class BoomSkill : Bullet
     public float AngleAttack(Vector3 distance)
     {
         float angle;
-        float squaredFunc = distance.x * distance.x - 4 * (0.5f * gravity * distance.x * distance.x / (speed * speed) *
+        float discriminant = distance.x * distance.x - 4 * (0.5f * gravity * distance.x * distance.x / (speed * speed) *
         (0.5f * gravity * distance.x * distance.x / (speed * speed) - distance.y));
         // A non-positive discriminant means the target is at or past maximum range, e.g. (10,0)
         // with the values above gives exactly 0, so 45 degrees is used.
-        if (squaredFunc <= 0)
+        if (discriminant <= 0)
         {
             angle = 45;
         }
         else
         {
-            angle = Mathf.Atan((-Mathf.Abs(distance.x) - Mathf.Sqrt(squaredFunc))/(gravity * distance.x * distance.x / (speed * speed)));
+            angle = Mathf.Atan((-Mathf.Abs(distance.x) - Mathf.Sqrt(discriminant))/(gravity * distance.x * distance.x / (speed * speed)));
             // Rejects a root that comes out vertical and tries the flatter root.
             if (Mathf.Cos(angle) <= 0)
             {
-                angle = Mathf.Atan((-Mathf.Abs(distance.x) + Mathf.Sqrt(squaredFunc)) / (gravity * distance.x * distance.x / (speed * speed)));
+                angle = Mathf.Atan((-Mathf.Abs(distance.x) + Mathf.Sqrt(discriminant)) / (gravity * distance.x * distance.x / (speed * speed)));
                 if (Mathf.Cos(angle) <= 0)
                     angle = 45;
             }

@@ -10,7 +10,7 @@ public class SetLayerGameObject : MonoBehaviour
     /// included, and layer must name an existing sorting layer.
     /// </summary>
     [ContextMenu("SetLayer")]
-    public void SetShottingLayer()
+    public void SetSortingLayer()
     {
 
         if (obj == null)

@@ -51,7 +51,7 @@ public class ToolTests : SceneTest
         tool.layer = "Front";
         SpriteRenderer[] sprites = { root.AddComponent<SpriteRenderer>(), Make("Hidden", 0f, 0f, root).AddComponent<SpriteRenderer>() };
         sprites[1].gameObject.SetActive(false);
-        tool.SetShottingLayer();
+        tool.SetSortingLayer();
         Assert.All(sprites, s => Assert.Equal("Front", s.sortingLayerName));
     }
 
