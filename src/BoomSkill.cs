@@ -37,11 +37,9 @@ public class BoomSkill : Bullet
             {
                 transform.Translate(targetPosi, Space.World);
             }
-            // Any hit despawns the shell; a layer in the damage mask explodes it first.
-            if ((1 << raycastHit.transform.gameObject.layer & (layerDeactive.value | layerDamage.value)) > 0)
-            {
-                SmartPool.Despawn(this.gameObject);
-            }
+            // The ray only hits layers in either mask, so every hit despawns the shell; a layer in
+            // the damage mask explodes it first.
+            SmartPool.Despawn(this.gameObject);
         }
         else
         {
